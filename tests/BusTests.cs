@@ -22,15 +22,15 @@ namespace Core.Messaging.Tests
         public static void Expect(string eventName, Action raise, params object[] expected)
         {
             var calls = new List<object[]>();
-            var bus = All.Select(type => type.GetEvent(eventName)).Single(found => found != null);
-            var parameters = bus.EventHandlerType.GetMethod("Invoke").GetParameters()
+            var busEvent = All.Select(type => type.GetEvent(eventName)).Single(found => found != null);
+            var parameters = busEvent.EventHandlerType.GetMethod("Invoke").GetParameters()
                 .Select(parameter => Expression.Parameter(parameter.ParameterType)).ToArray();
             var arguments = parameters.Select(parameter => Expression.Convert(parameter, typeof(object)));
             var record = Expression.Call(Expression.Constant(calls), "Add", null, Expression.NewArrayInit(typeof(object), arguments));
-            var handler = Expression.Lambda(bus.EventHandlerType, record, parameters).Compile();
-            bus.AddEventHandler(null, handler);
+            var handler = Expression.Lambda(busEvent.EventHandlerType, record, parameters).Compile();
+            busEvent.AddEventHandler(null, handler);
             raise();
-            bus.RemoveEventHandler(null, handler);
+            busEvent.RemoveEventHandler(null, handler);
             Assert.Equal(expected, Assert.Single(calls));
         }
     }
